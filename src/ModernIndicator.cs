@@ -1,0 +1,50 @@
+using UnityEngine;
+public class ModernIndicator : Indicator {
+	public Texture2D HlineTexture;
+	public Texture2D HlineStepTexture;
+
+	void OnGUI()
+	{
+		if (Show)
+		{
+			GUI.color = Color.green;
+			switch (Mode)
+			{
+				case NavMode.Third:
+					break;
+				case NavMode.Cockpit:
+					if (Crosshair_in)
+					{
+						GUI.DrawTexture(new Rect(Screen.width / 2 - Crosshair_in.width / 2 + CrosshairOffset.x,
+							Screen.height / 2 - Crosshair_in.height / 2 + CrosshairOffset.y,
+							Crosshair_in.width,
+							Crosshair_in.height), Crosshair_in);
+					}
+					 
+					DrawNavEnemy();
+					// Saved so the speed label below is drawn unrotated.
+					Matrix4x4 m = GUI.matrix;
+					// Rolling the GUI by the object's z angle about the screen centre tilts the
+					// horizon with the craft.
+					GUIUtility.RotateAroundPivot(gameObject.transform.rotation.eulerAngles.z, new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2)));
+					if (HlineTexture)
+					{
+						GUI.DrawTexture(new Rect((float)(Screen.width / 2 - HlineTexture.width / 2), (float)(Screen.height / 2 - HlineTexture.height / 2), (float)HlineTexture.width, (float)HlineTexture.height), HlineTexture);
+					}
+					if (HlineStepTexture)
+					{
+						// The ladder scrolls with altitude: 100 units of height move one texture
+						// repeat, and five repeats span 400 pixels, so that is 80 pixels.
+						GUI.DrawTextureWithTexCoords(new Rect((float)(Screen.width / 2 - HlineStepTexture.width / 2), (float)(Screen.height / 2 - 200), (float)HlineStepTexture.width, 400), HlineStepTexture, new Rect(1, gameObject.transform.position.y * 0.01f, 1, 5));
+					}
+					GUI.matrix = m;
+
+					GUI.skin.label.alignment = TextAnchor.UpperLeft;
+					GUI.Label(new Rect(Screen.width / 2 - 170, Screen.height / 2 - 150, 400, 30), flight.gameObject.rigidbody.velocity.magnitude.ToString());
+					break;
+				case NavMode.None:
+					break;
+			}
+		}
+	}
+}
