@@ -58,6 +58,7 @@ public class DamageManager : MonoBehaviour {
 			Invoke ("ShowAds",0.2f);
 			Destroy (GameObject.Find ("JoystickBG"));
 			Destroy (GameObject.Find ("RightJoystick"));
+			(FindObjectOfType(typeof(GameManager)) as GameManager).GameOver();
 		}
 		Destroy(gameObject,0.3f);
 

@@ -1,0 +1,2 @@
+// Stand-in for the Vectrosity line-drawing library: GameUI only names its namespace.
+namespace Vectrosity { }
