@@ -43,7 +43,7 @@ public static class Scenes
 		damage.HitSound = new[] { new AudioClip { name = "Hit" } };
 		damage.Effect = explosion;
 		Hits(player, 25);
-		Add<ModernIndicator>(player);
+		Add<ModernIndicator>(player).Mode = NavMode.Cockpit;
 
 		string[] kinds = { "Large Tent", "Middle Tent", "Small Tent", "WoodenHouse" };
 		for (int i = 0; i < 12; i++)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Indicator : MonoBehaviour {
 	public bool Show = true;
-	public NavMode Mode = NavMode.Cockpit;
+	public NavMode Mode;
 	public Texture2D Crosshair_in;
 	public Vector2 CrosshairOffset;
 	public Texture2D NavEnemy;
