@@ -171,7 +171,7 @@ public class Mainmeu : MonoBehaviour {
 				}
 					
 				}
-			if(GUI.Button(new Rect(Screen.width* .7f, Screen.height * .45f, Screen.width*.1f, Screen.width*.1f),settingbtn, skin.customStyles[0]))
+			if(GUI.Button(new Rect(Screen.width* .7f, Screen.height * .45f, Screen.width*.1f, Screen.width*.1f),texShare, skin.customStyles[0]))
 			{
 				
 					
@@ -186,6 +186,15 @@ public class Mainmeu : MonoBehaviour {
 					}
 					
 			
+			}
+
+			if(GUI.Button(new Rect(Screen.width* .85f, Screen.height * .75f, Screen.width*.1f, Screen.width*.1f),settingbtn, skin.customStyles[0]))
+			{
+				setting = true;
+			}
+			if(GUI.Button(new Rect(Screen.width* .05f, Screen.height * .75f, Screen.width*.1f, Screen.width*.1f),helpbtn, skin.customStyles[0]))
+			{
+				help = true;
 			}
 
 			if(GUI.Button(new Rect(Screen.width* .4f , Screen.height * .7f, Screen.height*.296f, Screen.height*.182f),mission, skin.customStyles[0]))
@@ -264,5 +273,6 @@ public class Mainmeu : MonoBehaviour {
 	private void Load()
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+		Handheld.StartActivityIndicator();
 	}
 }

@@ -30,7 +30,7 @@ public class PlayerController : MonoBehaviour {
 		// unlike GUI rects.
 		fireRect = new Rect(
 			Screen.width - Screen.height*0.23f,
-			Screen.height*0.05f,
+			Screen.height*0.1f,
 			Screen.height*0.2f,
 			Screen.height*0.2f);
 	}

@@ -19,6 +19,14 @@ public class JobTests : GameTest
 		Assert.Contains("[ads] interstitial\n[ads] banner", shown);
 		Assert.Contains("[url] https://play.google.com/store/apps/developer", Play("click 160 300", "frames 1"));
 		Assert.Contains("[url] https://play.google.com/store/apps/details", Play("click 700 300", "frames 1"));
+		// The settings button opens the settings, whose buttons flip the prefs; the help button opens the help.
+		Play("click 860 500", "frames 1", "click 400 300", "frames 1", "click 400 390", "frames 1");
+		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
+		Assert.True(GameObject.Find("MenuAudio").audio.mute);
+		Play("click 450 480", "frames 1", "click 60 500", "frames 2");
+		Assert.Contains("DrawTexture helptex", Screen());
+		Play("press Escape", "frames 1", "frames 1");
+		Assert.DoesNotContain("DrawTexture helptex", Screen());
 		Play("press Escape", "frames 1", "click 600 400", "frames 2");
 		Assert.Contains("Button mission", Screen());
 		Play("click 400 480", "frames 1");

@@ -221,6 +221,7 @@ namespace UnityEngine
 	public static class Handheld
 	{
 		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
+		public static void StartActivityIndicator() { }
 	}
 
 	// Kept in memory for the run.
