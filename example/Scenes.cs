@@ -12,7 +12,7 @@ public static class Scenes
 	{
 		GameObject music = new GameObject("MenuAudio");
 		Add<AudioSource>(music);
-		Add<Mainmeu>(new GameObject("Menu")).MenuAudio = music;
+		Add<MainMenu>(new GameObject("Menu")).MenuAudio = music;
 	}
 
 	// The player flies along +z from the middle of the play area, through the line of targets, toward Enemy1.

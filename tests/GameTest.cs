@@ -19,8 +19,8 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Console.SetOut(output);
-		typeof(Mainmeu).GetField("showAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
-		Mainmeu.isQuit = GameUI.IsPause = false;
+		typeof(MainMenu).GetField("showAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+		MainMenu.isQuit = GameUI.IsPause = false;
 		EngineScript.throtleValue = EngineScript.brakeValue = 0;
 		Program.Start("Android");
 	}

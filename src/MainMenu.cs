@@ -4,7 +4,7 @@ using UnityEngine;
 /// Main menu drawn with IMGUI each frame; one of three views shows at a time: quit prompt, settings
 /// or help overlay, or the main buttons.
 /// </summary>
-public class Mainmeu : MonoBehaviour {
+public class MainMenu : MonoBehaviour {
 
 	private float multiplier=1;
 	public GUISkin skin;
