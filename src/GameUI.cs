@@ -50,14 +50,14 @@ public class GameUI : MonoBehaviour
 			AudioListener.pause = pauseStatus;    		
 	}
 	
-	public static int moood;
+	public static int currentMode;
 	// Update is called once per frame
 	void Update () 
 	{
 
         // This is a static copy of Mode that is refreshed only in Update. Changes made in OnGUI
         // show up here one frame later.
-        moood = Mode;
+        currentMode = Mode;
 
 		// Layout sizes are scaled against a 640-pixel-high reference screen. For example, on a
 		// 1080-pixel-high screen the multiplier is 1.6875, so a 25-point font becomes 42.
