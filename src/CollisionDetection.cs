@@ -27,7 +27,7 @@ public class CollisionDetection : MonoBehaviour {
 
 		// Matching is on exact object names, so renamed objects, or copies carrying a "(Clone)"
 		// suffix, score nothing.
-		switch ((collisionObject.gameObject.name))
+		switch (collisionObject.gameObject.name)
 		{
 		 // Every listed building gives the same result: fire at its position, its removal, one
 		 // destroy count and 20 points.

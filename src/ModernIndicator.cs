@@ -26,16 +26,16 @@ public class ModernIndicator : Indicator {
 					Matrix4x4 m = GUI.matrix;
 					// Rolling the GUI by the object's z angle about the screen centre tilts the
 					// horizon with the craft.
-					GUIUtility.RotateAroundPivot(gameObject.transform.rotation.eulerAngles.z, new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2)));
+					GUIUtility.RotateAroundPivot(gameObject.transform.rotation.eulerAngles.z, new Vector2(Screen.width / 2, Screen.height / 2));
 					if (HlineTexture)
 					{
-						GUI.DrawTexture(new Rect((float)(Screen.width / 2 - HlineTexture.width / 2), (float)(Screen.height / 2 - HlineTexture.height / 2), (float)HlineTexture.width, (float)HlineTexture.height), HlineTexture);
+						GUI.DrawTexture(new Rect(Screen.width / 2 - HlineTexture.width / 2, Screen.height / 2 - HlineTexture.height / 2, HlineTexture.width, HlineTexture.height), HlineTexture);
 					}
 					if (HlineStepTexture)
 					{
 						// The ladder scrolls with altitude: 100 units of height move one texture
 						// repeat, and five repeats span 400 pixels, so that is 80 pixels.
-						GUI.DrawTextureWithTexCoords(new Rect((float)(Screen.width / 2 - HlineStepTexture.width / 2), (float)(Screen.height / 2 - 200), (float)HlineStepTexture.width, 400), HlineStepTexture, new Rect(1, gameObject.transform.position.y * 0.01f, 1, 5));
+						GUI.DrawTextureWithTexCoords(new Rect(Screen.width / 2 - HlineStepTexture.width / 2, Screen.height / 2 - 200, HlineStepTexture.width, 400), HlineStepTexture, new Rect(1, gameObject.transform.position.y * 0.01f, 1, 5));
 					}
 					GUI.matrix = m;
 
