@@ -35,8 +35,8 @@ public class EngineScript : MonoBehaviour {
 		}
 	}
 	void Start () {
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on during tilt steering.
-		Screen.sleepTimeout=-1;
+		// The screen stays on during tilt steering.
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		scaleAvg = ( transform.localScale.x + transform.localScale.y + transform.localScale.z )/3.0f;
 		// Scale (2,2,2) gives maxSpeed 200.
 		maxSpeed *= scaleAvg;

@@ -200,6 +200,11 @@ namespace UnityEngine
 		public static bool lockCursor;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	public static class Application
