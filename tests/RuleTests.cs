@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules and branches that the jobs rest on.
+/// The rules and branches that the sessions rest on.
 /// </summary>
 public class RuleTests : GameTest
 {

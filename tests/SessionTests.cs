@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of the design, played through the program's scenes.
+/// One test for each of the README's typed sessions, played through the program's scenes.
 /// </summary>
-public class JobTests : GameTest
+public class SessionTests : GameTest
 {
 	[Fact]
 	public void MainMenuSetsUpAdsAndMusicAndItsButtonsWork()
